@@ -225,7 +225,7 @@ namespace AxAZCDATAMODELCTRLSLib
                 // not throw.
                 if (ocx != null && PropsValid())
                 {
-                    return ocx.@Enabled;
+                    return ocx.Enabled;
                 }
                 else
                 {
@@ -239,7 +239,7 @@ namespace AxAZCDATAMODELCTRLSLib
                 base.Enabled = value;
                 if (ocx != null)
                 {
-                    ocx.@Enabled = value;
+                    ocx.Enabled = value;
                 }
             }
         }
@@ -479,8 +479,7 @@ namespace AxAZCDATAMODELCTRLSLib
             }
             // The array from the native control is returned as it comes, with no copy or check for
             // null.
-            Array array = ocx.GetSelectedItems();
-            return array;
+            return ocx.GetSelectedItems();
         }
 
         protected override void CreateSink()
